@@ -162,7 +162,7 @@ public static class Program {
 		var buttons = Object.FindObjectsOfType<LevelLoadScript> ();
 		buttons.First (b => b.nameLoadLevel == "2").loadLevelButton ();
 		Run (2.5f);
-		Show ("level 2 pressed");
+		Show ("level 2 pressed: locked");
 		buttons.First (b => b.nameLoadLevel == "1").loadLevelButton ();
 		Run (2.5f);
 		Show ("level 1 pressed");
@@ -189,7 +189,7 @@ public static class Program {
 		Frame ();
 		Show ("five balls in the goal");
 		Object.FindObjectOfType<NextLevel> ().nextLevelButton ();
-		Run (1.5f);
+		Run (1.75f);
 		Show ("next level");
 	}
 }

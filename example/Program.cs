@@ -140,6 +140,15 @@ public static class Program {
 			Frame ();
 	}
 
+	public static LevelLoadScript LevelButton (string level) {
+		return Object.FindObjectsOfType<LevelLoadScript> ().First (b => b.nameLoadLevel == level);
+	}
+
+	// The ball runs into the object of that name.
+	public static void Hit (GameObject ball, string name) {
+		ball.SendMessage ("OnCollisionEnter2D", new Collision2D { transform = GameObject.Find (name).transform });
+	}
+
 	static void Show (string step) {
 		Console.WriteLine ("== " + step + " | scene " + (scene is string ? "level \"" + scene + "\"" : "index " + scene));
 		foreach (var text in Object.FindObjectsOfType<Text> ())
@@ -159,11 +168,10 @@ public static class Program {
 		Object.FindObjectOfType<MenuScript> ().levelsButton ();
 		Run (2.5f);
 		Show ("Levels");
-		var buttons = Object.FindObjectsOfType<LevelLoadScript> ();
-		buttons.First (b => b.nameLoadLevel == "2").loadLevelButton ();
+		LevelButton ("2").loadLevelButton ();
 		Run (2.5f);
 		Show ("level 2 pressed: locked");
-		buttons.First (b => b.nameLoadLevel == "1").loadLevelButton ();
+		LevelButton ("1").loadLevelButton ();
 		Run (2.5f);
 		Show ("level 1 pressed");
 		Input.MouseButton (true);
@@ -181,7 +189,7 @@ public static class Program {
 			var force = ball.GetComponent<Rigidbody2D> ().totalForce;
 			Console.WriteLine (ball.name + " in the launcher, pushed by (" + force.x.ToString ("F1") + ", " + force.y.ToString ("F1") + ")");
 		}
-		goal.ball_3.SendMessage ("OnCollisionEnter2D", new Collision2D { transform = GameObject.Find ("Spike").transform });
+		Hit (goal.ball_3, "Spike");
 		Run (1);
 		Show ("ball 3 hit the spike");
 		foreach (var ball in new [] { goal.ball_1, goal.ball_2, goal.ball_4, goal.ball_5, goal.ball_6 })

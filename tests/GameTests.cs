@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -21,14 +20,6 @@ public class GameTests {
 	static BallManagerScript Level () {
 		Program.Load ("1");
 		return Object.FindObjectOfType<BallManagerScript> ();
-	}
-
-	static LevelLoadScript LevelButton (string level) {
-		return Object.FindObjectsOfType<LevelLoadScript> ().First (b => b.nameLoadLevel == level);
-	}
-
-	static void Hit (GameObject ball, string name) {
-		ball.SendMessage ("OnCollisionEnter2D", new Collision2D { transform = GameObject.Find (name).transform });
 	}
 
 	[Fact]
@@ -98,7 +89,7 @@ public class GameTests {
 	[Fact]
 	public void FirstLevelIsOpenAtStartAndLoadsAfterItsTransition () {
 		Program.Load (2);
-		var button = LevelButton ("1");
+		var button = Program.LevelButton ("1");
 		Assert.True (button.okay.activeSelf);
 		Assert.False (button.nokay.activeSelf);
 		button.loadLevelButton ();
@@ -114,7 +105,7 @@ public class GameTests {
 	public void UnlockedLevelOpens (string key, int value) {
 		PlayerPrefs.SetInt (key, value);
 		Program.Load (2);
-		LevelButton ("2").loadLevelButton ();
+		Program.LevelButton ("2").loadLevelButton ();
 		Program.Run (2.5f);
 		Assert.Equal<object> ("2", Program.scene);
 	}
@@ -122,7 +113,7 @@ public class GameTests {
 	[Fact]
 	public void LockedLevelButtonDoesNothing () {
 		Program.Load (2);
-		var button = LevelButton ("2");
+		var button = Program.LevelButton ("2");
 		Assert.False (button.okay.activeSelf);
 		button.loadLevelButton ();
 		Program.Run (3);
@@ -155,15 +146,15 @@ public class GameTests {
 	[Fact]
 	public void LosingSixBallsFailsTheLevelAndEachLossCountsOnce () {
 		var goal = Level ();
-		Hit (goal.ball_1, "Spike");
+		Program.Hit (goal.ball_1, "Spike");
 		Program.Run (1);
 		Assert.Equal ("9/10", goal.ballTextSecond.text);
 		Assert.Equal ("9", goal.ballTextFirst.text);
 		foreach (var ball in new [] { goal.ball_2, goal.ball_3, goal.ball_4, goal.ball_5 })
-			Hit (ball, "Spike");
+			Program.Hit (ball, "Spike");
 		Program.Run (2);
 		Assert.False (goal.restartPanel.activeSelf);
-		Hit (goal.ball_6, "Spike");
+		Program.Hit (goal.ball_6, "Spike");
 		Program.Run (0.5f);
 		Assert.True (goal.restartPanel.activeSelf);
 		Assert.True (goal.restartAnimation.GetBool ("Test"));
@@ -190,7 +181,7 @@ public class GameTests {
 		var ball = goal.ball_3;
 		var script = ball.GetComponent<BallDestroyScript> ();
 		ball.transform.position = new Vector3 (1, 2, 0);
-		Hit (ball, "Spike");
+		Program.Hit (ball, "Spike");
 		Assert.True (goal.ball_3 == null);
 		var particles = GameObject.Find ("Particles(Clone)");
 		Assert.Equal (1, particles.transform.position.x);
@@ -201,7 +192,7 @@ public class GameTests {
 	[Fact]
 	public void WhatIsNotASpikeOrLauncherOrBallChangesNothing () {
 		var goal = Level ();
-		Hit (goal.ball_1, "Launcher");
+		Program.Hit (goal.ball_1, "Launcher");
 		Assert.True (goal.ball_1 != null);
 		var spike = GameObject.Find ("Spike").GetComponent<Collider2D> ();
 		goal.gameObject.SendMessage ("OnTriggerEnter2D", spike);

@@ -165,7 +165,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void TimeRunningOutShowsTheRestartPanel () {
+	public void TimeRunningOutShowsTheRestartPanelAndALateWinIsWrittenOnce () {
 		var goal = Level ();
 		Program.Run (29.75f);
 		Assert.False (goal.restartPanel.activeSelf);
@@ -173,6 +173,13 @@ public class GameTests {
 		Assert.True (goal.restartPanel.activeSelf);
 		Assert.True (goal.restartAnimation.GetBool ("Test"));
 		Assert.True (goal.timeTextFirst == null);
+		foreach (var ball in new [] { goal.ball_1, goal.ball_2, goal.ball_3, goal.ball_4, goal.ball_5 })
+			goal.gameObject.SendMessage ("OnTriggerEnter2D", ball.GetComponent<Collider2D> ());
+		Program.Frame ();
+		Assert.Equal (1, PlayerPrefs.GetInt ("2"));
+		PlayerPrefs.DeleteAll ();
+		Program.Frame ();
+		Assert.Equal (0, PlayerPrefs.GetInt ("2"));
 	}
 
 	[Fact]
@@ -251,15 +258,16 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void ScaledTimersStandStillWhilePaused () {
+	public void ClockStandsStillWhilePausedAndLevelsButtonStillWorks () {
 		var goal = Level ();
 		Program.Frame ();
 		var pause = Object.FindObjectOfType<SceneManagerScript> ();
 		pause.pauseButton ();
-		pause.levelsButton ();
 		Program.Run (2);
-		Assert.Equal<object> ("1", Program.scene);
 		Assert.Equal ("29.75", goal.timeTextFirst.text);
+		pause.levelsButton ();
+		Program.Run (1);
+		Assert.Equal<object> (2, Program.scene);
 	}
 
 	[Fact]
@@ -278,7 +286,9 @@ public class GameTests {
 	[Fact]
 	public void NextLevelButtonLoadsTheNextLevelAndWritesItsKeys () {
 		Level ();
-		Object.FindObjectOfType<NextLevel> ().nextLevelButton ();
+		var nextLevel = Object.FindObjectOfType<NextLevel> ();
+		nextLevel.nextLevelButton ();
+		nextLevel.nextLevelButton ();
 		Program.Run (1.25f);
 		Assert.Equal<object> ("1", Program.scene);
 		Program.Frame ();

@@ -101,9 +101,9 @@ public class BallManagerScript : MonoBehaviour {
 
 		}
 
-		// Five balls in the goal win. Setting key nextLevelLoad to 1 is what LevelLoadScript
+		// Five balls in the goal win, once. Setting key nextLevelLoad to 1 is what LevelLoadScript
 		// checks to unlock that level.
-		if (score >= 5) 
+		if (score >= 5 && !finnished) 
 		{
 
 			sucessfullPanel.SetActive (true);

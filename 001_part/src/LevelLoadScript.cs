@@ -37,7 +37,8 @@ public class LevelLoadScript : MonoBehaviour {
 
 		// The value 3 under noNextLevel is written by NextLevel.
 		if (PlayerPrefs.GetInt (noNextLevel) == 3) {
-			nokay.SetActive (true);
+			okay.SetActive (true);
+			nokay.SetActive (false);
 		}
 
 	}

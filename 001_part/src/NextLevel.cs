@@ -45,6 +45,10 @@ public class NextLevel : MonoBehaviour {
 
 	public void nextLevelButton(){
 
+		// A second press while the scene loads would stop the time and with it the timer.
+		if (sprawdzanie)
+			return;
+
 		sprawdzanie = true;
 
 		audio.Play ();

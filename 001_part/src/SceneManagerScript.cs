@@ -22,7 +22,7 @@ public class SceneManagerScript : MonoBehaviour {
 
 			timer += Time.deltaTime;
 
-			// The timer uses scaled time, so it does not advance while timeScale is 0.
+			// The timer uses scaled time; levelsButton sets timeScale back to 1 so it advances.
 			if (timer >= 0.75) {
 
 				SceneManager.LoadScene (2);
@@ -75,6 +75,8 @@ public class SceneManagerScript : MonoBehaviour {
 
 		count = true;
 		audioButton.Play ();
+
+		Time.timeScale = 1;
 
 	}
 

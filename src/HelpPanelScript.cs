@@ -3,8 +3,6 @@ using UnityEngine.UI;
 
 public class HelpPanelScript : MonoBehaviour {
 
-	private float timer;
-
 	public GameObject helpPanel;
 	public Animator helpPanelAnimator;
 

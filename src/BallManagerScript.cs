@@ -50,7 +50,7 @@ public class BallManagerScript : MonoBehaviour {
 	public AudioSource collisionAudio;
 
 	float time;
-	bool finnished = false;
+	bool finished = false;
 
 	public float balls = 10;
 
@@ -80,15 +80,15 @@ public class BallManagerScript : MonoBehaviour {
 
 		if (time > 0) {
 			// Once the level is won or lost, the clock stops.
-			if (finnished)
+			if (finished)
 				return;
 			time -= Time.deltaTime;
 			// Fill is the fraction of time left, e.g. timeAmt 30 and time 15 give 0.5.
 			pictureCount.fillAmount = time / timeAmt;
-			timeTextFirst.text = "" + time.ToString ("F");
-			timeTextSecond.text = "" + time.ToString ("F");
+			timeTextFirst.text = time.ToString ("F");
+			timeTextSecond.text = time.ToString ("F");
 		}
-		// Not guarded by finnished, so this runs every frame once time reaches zero.
+		// Not guarded by finished, so this runs every frame once time reaches zero.
 		if (time <= 0) 
 		{
 
@@ -103,13 +103,13 @@ public class BallManagerScript : MonoBehaviour {
 
 		// Five balls in the goal win, once. Setting key nextLevelLoad to 1 is what LevelLoadScript
 		// checks to unlock that level.
-		if (score >= 5 && !finnished) 
+		if (score >= 5 && !finished) 
 		{
 
 			sucessfullPanel.SetActive (true);
 			pauzePanel.SetActive (false);
 
-			finnished = true;
+			finished = true;
 			sucessfullAudio.Play ();
 
 			sucessfullAnimation.SetBool ("Test", true);
@@ -219,7 +219,7 @@ public class BallManagerScript : MonoBehaviour {
 			restartAnimation.SetBool ("Test", true);
 			pauzePanel.SetActive (false);
 
-			finnished = true;
+			finished = true;
 
 		}
 
